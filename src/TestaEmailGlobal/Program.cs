@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+using EnviaEmail;
+
+namespace TestaEmailGlobal
+{
+    static class Program
+    {
+        /// <summary>
+        /// Ponto de entrada principal para o aplicativo.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new EnviaEmailForm());
+        }
+    }
+}
