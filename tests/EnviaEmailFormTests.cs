@@ -23,6 +23,8 @@ namespace TestaEmailGlobalTests
     {
         const BindingFlags Privado = BindingFlags.Instance | BindingFlags.NonPublic;
         const string EmailValido = "teste@exemplo.com";
+        /// <summary>The required fields in tab order, which is also Config.txt's order.</summary>
+        static readonly string[] Campos = { "tbSmtp", "tbUsuario", "tbSenha", "tbPorta", "tbDe", "tbPara" };
 
         string pastaOriginal;
         string pasta;
@@ -79,14 +81,15 @@ namespace TestaEmailGlobalTests
             return (T)form.GetType().GetField(nome, Privado).GetValue(form);
         }
 
-        static void Preenche(Form form, string smtp, string usuario, string senha, string porta, string de, string para)
+        static void Preenche(Form form, params string[] valores)
         {
-            Campo<TextBox>(form, "tbSmtp").Text = smtp;
-            Campo<TextBox>(form, "tbUsuario").Text = usuario;
-            Campo<TextBox>(form, "tbSenha").Text = senha;
-            Campo<TextBox>(form, "tbPorta").Text = porta;
-            Campo<TextBox>(form, "tbDe").Text = de;
-            Campo<TextBox>(form, "tbPara").Text = para;
+            for (int i = 0; i < Campos.Length; i++)
+                Campo<TextBox>(form, Campos[i]).Text = valores[i];
+        }
+
+        static string[] Valores(Form form)
+        {
+            return Campos.Select(c => Campo<TextBox>(form, c).Text).ToArray();
         }
 
         static string PortaServidor()
@@ -239,9 +242,8 @@ namespace TestaEmailGlobalTests
         {
             File.WriteAllLines("Config.txt", new[] { "smtp.exemplo.com", "fulano", "", "587", EmailValido, "outro@exemplo.com" });
             EnviaEmailForm form = Abre();
-            string[] campos = { "tbSmtp", "tbUsuario", "tbSenha", "tbPorta", "tbDe", "tbPara" };
             CollectionAssert.AreEqual(new[] { "smtp.exemplo.com", "fulano", "", "587", EmailValido, "outro@exemplo.com" },
-                campos.Select(c => Campo<TextBox>(form, c).Text).ToArray());
+                Valores(form));
         }
 
         [Test]
@@ -268,19 +270,18 @@ namespace TestaEmailGlobalTests
         {
             EnviaEmailForm form = Abre();
             Timer timer = Campo<Timer>(form, "timer");
-            string[] campos = { "tbSmtp", "tbUsuario", "tbSenha", "tbPorta", "tbDe", "tbPara" };
             string[] dicas = {
                 "Informe o servidor SMTP", "Informe o usuário do e-mail", "Informe a senha do e-mail",
                 "Informe a Porta para o envio de e-mail", "Informe o e-mail que fará o envio da mensagem",
                 "Informe o e-mail que receberá a mensagem (pode ser o próprio e-mail de envio)" };
-            for (int i = 0; i < campos.Length; i++)
+            for (int i = 0; i < Campos.Length; i++)
             {
-                Assert.IsTrue(timer.Enabled, campos[i]);
+                Assert.IsTrue(timer.Enabled, Campos[i]);
                 List<Control> antes = Baloes();
                 Tique(form);
                 CollectionAssert.AreEqual(new[] { dicas[i] }, NovosBaloes(antes));
-                Assert.IsFalse(timer.Enabled, campos[i]);
-                Campo<TextBox>(form, campos[i]).Text = "1";
+                Assert.IsFalse(timer.Enabled, Campos[i]);
+                Campo<TextBox>(form, Campos[i]).Text = "1";
             }
         }
 
@@ -375,9 +376,8 @@ namespace TestaEmailGlobalTests
             form.GetType().GetMethod("SalvaConfiguracoes", Privado).Invoke(form, null);
 
             EnviaEmailForm carregado = Abre();
-            string[] campos = { "tbSmtp", "tbUsuario", "tbSenha", "tbPorta", "tbDe", "tbPara" };
             CollectionAssert.AreEqual(new[] { "smtp.exemplo.com", "fulano", "", "465", EmailValido, "outro@exemplo.com" },
-                campos.Select(c => Campo<TextBox>(carregado, c).Text).ToArray());
+                Valores(carregado));
         }
     }
 }
