@@ -7,7 +7,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -109,9 +108,7 @@ namespace TestaEmailGlobalTests
         {
             Preenche(form, "127.0.0.1", "usuario", "senha", PortaServidor(), EmailValido, "destino@exemplo.com");
             Campo<TextBox>(form, "tbDominio").Text = "DOMINIO";
-            // Debian's Mono cannot hand a document to xdg-open: Process.Start("Log.txt") throws
-            // there, after the sends and the timer start and before Config.txt is saved.
-            Assert.Throws<Win32Exception>(() => Campo<ToolStripButton>(form, "barEnviar").PerformClick());
+            Campo<ToolStripButton>(form, "barEnviar").PerformClick();
         }
 
         static void Sai(Control controle)
@@ -235,6 +232,8 @@ namespace TestaEmailGlobalTests
                 }
             }
             Assert.AreEqual(recebidas + 3, MensagensRecebidas());
+            CollectionAssert.AreEqual(new[] { "127.0.0.1", "usuario", "", PortaServidor(), EmailValido, "destino@exemplo.com" },
+                File.ReadAllLines("Config.txt"));
         }
 
         [Test]
@@ -366,18 +365,6 @@ namespace TestaEmailGlobalTests
             Assert.IsFalse(form.ValidaMail("a@bcdcom", 0, 0), "sem ponto");
             Assert.IsFalse(form.ValidaMail("a@bcde.info", 0, 0), "ponto a cinco do fim");
             Assert.IsFalse(form.ValidaMail("a@b@cd.com", 0, 0), "dois @");
-        }
-
-        [Test]
-        public void ConfigSalvoEhCarregadoSemASenha()
-        {
-            EnviaEmailForm form = Abre();
-            Preenche(form, "smtp.exemplo.com", "fulano", "segredo", "465", EmailValido, "outro@exemplo.com");
-            form.GetType().GetMethod("SalvaConfiguracoes", Privado).Invoke(form, null);
-
-            EnviaEmailForm carregado = Abre();
-            CollectionAssert.AreEqual(new[] { "smtp.exemplo.com", "fulano", "", "465", EmailValido, "outro@exemplo.com" },
-                Valores(carregado));
         }
     }
 }

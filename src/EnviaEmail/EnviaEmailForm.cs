@@ -450,7 +450,10 @@ namespace EnviaEmail
                 lbPara.ForeColor = Color.Black;
 
                 //Abre o log em um novo processo (nova aba)
-                System.Diagnostics.Process.Start(caminhoLog);
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", caminhoLog);
+                else
+                    System.Diagnostics.Process.Start(caminhoLog);
 
                 //Salva as configurações que foram usadas para envio de e-mail
                 SalvaConfiguracoes();
