@@ -246,7 +246,7 @@ namespace TestaEmailGlobalTests
         }
 
         [Test]
-        public void EnviarComCampoVazioAvisaMarcaOsLabelsENaoEnvia()
+        public void EnviarComCampoVazioOuEmailMalformadoAvisaENaoEnvia()
         {
             EnviaEmailForm form = Abre();
             Preenche(form, "127.0.0.1", "", "senha", "", EmailValido, "");
@@ -262,6 +262,13 @@ namespace TestaEmailGlobalTests
             ConfereCor(Color.Black, Campo<Label>(form, "lbDe").ForeColor);
             ConfereCor(Color.Red, Campo<Label>(form, "lbPara").ForeColor);
             Assert.IsFalse(File.Exists("Log.txt"));
+
+            Preenche(form, "127.0.0.1", "usuario", "senha", PortaServidor(), "invalido", "destino@exemplo.com");
+            Campo<ToolStripButton>(form, "barEnviar").PerformClick();
+            Assert.AreEqual(2, modais.Count - antes, "e-mail malformado");
+            StringAssert.EndsWith("|Mensagem", modais[antes + 1]);
+            Assert.IsFalse(Campo<ProgressBar>(form, "progressBar1").Visible);
+            Assert.IsFalse(File.Exists("Log.txt") || File.Exists("Config.txt"));
         }
 
         [Test]
@@ -363,7 +370,7 @@ namespace TestaEmailGlobalTests
             Assert.IsFalse(form.ValidaMail("@bcde.com", 0, 0), "@ no início");
             Assert.IsFalse(form.ValidaMail("a@.br", 0, 0), "só três caracteres depois do @");
             Assert.IsFalse(form.ValidaMail("a@bcdcom", 0, 0), "sem ponto");
-            Assert.IsFalse(form.ValidaMail("a@bcde.info", 0, 0), "ponto a cinco do fim");
+            Assert.IsFalse(form.ValidaMail("a@bcde.x", 0, 0), "um só caractere depois do ponto");
             Assert.IsFalse(form.ValidaMail("a@b@cd.com", 0, 0), "dois @");
         }
     }

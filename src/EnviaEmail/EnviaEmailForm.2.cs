@@ -40,7 +40,8 @@ namespace EnviaEmail
             bool envio = false;
 
             // The constructor throws FormatException on a malformed address or ArgumentException
-            // on an empty one. This line sits outside every try, so it ends the whole run.
+            // on an empty one. This line sits outside every try, so it ends the whole run, and
+            // barEnviar_Click catches the FormatException.
             MailMessage m = new MailMessage(de, para, assunto, mensagem);
 
             m.From = new MailAddress(de);
@@ -58,9 +59,8 @@ namespace EnviaEmail
             using (StreamWriter log = new StreamWriter(caminhoLog))
             {
                 // Two passes over the port: pass 0 uses 25 and logs it as "Padrão", pass 1 uses
-                // tbPorta. If int.Parse fails on pass 1, the error is shown and c keeps the
-                // previous pass's client, port 25. The log still records the typed text as the
-                // port.
+                // tbPorta. If int.Parse fails on pass 1, the error is shown and that pass is
+                // skipped.
                 for (int autenticacao = 0; autenticacao < 2; autenticacao++)
                 {
                     if (autenticacao == 0)
@@ -85,6 +85,7 @@ namespace EnviaEmail
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.ToString());
+                            continue;
                         }
                         porta = tbPorta.Text;
                     }
@@ -223,7 +224,7 @@ namespace EnviaEmail
                     qtdArroba += 1;
                 }
 
-                if (email[i] == '.' && (i == tamanhoEmail - 3 || i == tamanhoEmail - 4))
+                if (email[i] == '.' && i > email.IndexOf('@') && i < tamanhoEmail - 2)
                 {
                     pontoFinal += 1;
                 }
@@ -258,8 +259,19 @@ namespace EnviaEmail
                 azul = 30;
 
                 lbMensagem.Visible = false;
+                progressBar1.Value = 0;
                 progressBar1.Show();
-                this.EnviaEmail();
+                try
+                {
+                    this.EnviaEmail();
+                }
+                // A malformed address stops the run before the log is opened; nothing is saved.
+                catch (FormatException)
+                {
+                    progressBar1.Hide();
+                    MessageBox.Show("Aparentemente este e-mail está em um formato inválido, favor verificar.", "Mensagem", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 progressBar1.Hide();
                 lbMensagem.Visible = true;
                 timer.Interval = 50;

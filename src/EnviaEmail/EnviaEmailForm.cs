@@ -106,7 +106,8 @@ namespace EnviaEmail
             bool saida = false;
             
             // MailMessage parses the From and To addresses here, before any try block and before
-            // the log is opened.
+            // the log is opened; a malformed one throws FormatException, which barEnviar_Click
+            // catches.
             MailMessage objEmail = new MailMessage(de, para, assunto, mensagem);
             // Placeholder client; the first port pass replaces it with an identical one on port
             // 25.
@@ -147,13 +148,14 @@ namespace EnviaEmail
 
                         try
                         {
-                            // A non-numeric port makes int.Parse throw; the exception is shown in
-                            // a message box and smtpClient stays the client built in pass 0.
+                            // A non-numeric or out-of-range port makes this throw; the exception
+                            // is shown in a message box and the typed port's pass is skipped.
                             smtpClient = new SmtpClient(smtp, int.Parse(tbPorta.Text));
                         }
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.ToString());
+                            continue;
                         }
 
                         porta = tbPorta.Text;
@@ -323,9 +325,9 @@ namespace EnviaEmail
                     // 1 check.
                     arr++;
                 }
-                if (email[i] == '.' && (i == tamanho - 3 || i == tamanho - 4))
+                if (email[i] == '.' && i > email.IndexOf('@') && i < tamanho - 2)
                 {
-                    dominio++; //SE FOR . E ANTES FOR A ÚLTIMA POSIÇÃO PASSA NO TESTE
+                    dominio++; //SE FOR . DEPOIS DO @ E SEGUIDO DE AO MENOS DOIS CARACTERES PASSA NO TESTE
                 }
             }
             //SE FOR 1 CARACTER @ DEPOIS PASSA NO TESTE
@@ -423,12 +425,25 @@ namespace EnviaEmail
                 //Esconde o status de conclusão
                 lbMensagem.Visible = false;
                 //Mostra a barra de envio
+                progressBar1.Value = 0;
                 progressBar1.Show();
 
                 //Faz o processamento
                 //Faz o teste com e sem porta, com e sem autenticação, com e sem usar SSL ou TSL
                 //Realiza o envio do e-mail (contém um log)
-                EnviaEmail();
+                try
+                {
+                    EnviaEmail();
+                }
+                // A malformed sender or recipient stops the run before the log is opened, so
+                // nothing is logged or saved.
+                catch (FormatException)
+                {
+                    progressBar1.Hide();
+                    MessageBox.Show("Aparentemente este e-mail está em um formato inválido, favor verificar.", "Mensagem",
+                        MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
 
                 //Esconde a barra de envio (e de progresso)
                 progressBar1.Hide();
