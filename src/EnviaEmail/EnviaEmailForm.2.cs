@@ -67,6 +67,7 @@ namespace EnviaEmail
                     {
                         try
                         {
+                            c.Dispose();
                             c = new SmtpClient(servidor, 25);
                         }
                         catch (Exception ex)
@@ -80,6 +81,7 @@ namespace EnviaEmail
                     {
                         try
                         {
+                            c.Dispose();
                             c = new SmtpClient(servidor, int.Parse(tbPorta.Text));
                         }
                         catch (Exception ex)
@@ -200,6 +202,9 @@ namespace EnviaEmail
                     }
                 }
             }
+
+            c.Dispose();
+            m.Dispose();
         }
 
         public bool ValidaMail(string email, int tooltipX, int tooltipY)
@@ -239,7 +244,7 @@ namespace EnviaEmail
             }
             else
             {
-                ToolTip tp = new ToolTip();
+                ToolTip tp = new ToolTip(components);
                 tp.IsBalloon = true;
                 tp.Show("Aparentemente este e-mail está em um formato inválido, favor verificar.", this, tooltipX, tooltipY, 5000);
 
@@ -381,7 +386,7 @@ namespace EnviaEmail
             // timer. A TextChanged event restarts it.
             if (tbSmtp.Text == string.Empty)
             {
-                ToolTip tp = new ToolTip();
+                ToolTip tp = new ToolTip(components);
                 tp.IsBalloon = true;
                 tp.Show("Informe o servidor SMTP", this, 220, 10, 5000);
 
@@ -389,7 +394,7 @@ namespace EnviaEmail
             }
             else if (tbUsuario.Text == string.Empty)
             {
-                ToolTip tp = new ToolTip();
+                ToolTip tp = new ToolTip(components);
                 tp.IsBalloon = true;
                 tp.Show("Informe o usuário do e-mail", this, 50, 70, 3000);
 
@@ -397,7 +402,7 @@ namespace EnviaEmail
             }
             else if (tbSenha.Text == string.Empty)
             {
-                ToolTip tp = new ToolTip();
+                ToolTip tp = new ToolTip(components);
                 tp.IsBalloon = true;
                 tp.Show("Informe a senha do e-mail", this, 200, 70, 3000);
 
@@ -405,7 +410,7 @@ namespace EnviaEmail
             }
             else if (tbPorta.Text == string.Empty)
             {
-                ToolTip tp = new ToolTip();
+                ToolTip tp = new ToolTip(components);
                 tp.IsBalloon = true;
                 tp.Show("Informe a Porta para o envio de e-mail", this, 80, 140, 3000);
 
@@ -413,7 +418,7 @@ namespace EnviaEmail
             }
             else if (tbDe.Text == string.Empty)
             {
-                ToolTip tp = new ToolTip();
+                ToolTip tp = new ToolTip(components);
                 tp.IsBalloon = true;
                 tp.Show("Informe o e-mail que fará o envio da mensagem", this, 80, 180, 3000);
 
@@ -421,7 +426,7 @@ namespace EnviaEmail
             }
             else if (tbPara.Text == string.Empty)
             {
-                ToolTip tp = new ToolTip();
+                ToolTip tp = new ToolTip(components);
                 tp.IsBalloon = true;
                 tp.Show("Informe o e-mail que receberá a mensagem (pode ser o próprio e-mail de envio)", this, 80, 220, 3000);
 
@@ -513,7 +518,7 @@ namespace EnviaEmail
             {
                 if (!(Char.IsDigit(tbPorta.Text[i])))
                 {
-                    ToolTip tp = new ToolTip();
+                    ToolTip tp = new ToolTip(components);
                     tp.IsBalloon = true;
                     tp.Show("Esta porta é inválida, favor informar um valor numérico", this, 80, 140, 4000);
                     tbPorta.Focus();

@@ -134,6 +134,7 @@ namespace EnviaEmail
                         // rather than a number.
                         try
                         {
+                            smtpClient.Dispose();
                             smtpClient = new SmtpClient(smtp, 25);
                         }
                         catch (Exception ex)
@@ -150,6 +151,7 @@ namespace EnviaEmail
                         {
                             // A non-numeric or out-of-range port makes this throw; the exception
                             // is shown in a message box and the typed port's pass is skipped.
+                            smtpClient.Dispose();
                             smtpClient = new SmtpClient(smtp, int.Parse(tbPorta.Text));
                         }
                         catch (Exception ex)
@@ -304,6 +306,9 @@ namespace EnviaEmail
                     }
                 }
             }
+
+            smtpClient.Dispose();
+            objEmail.Dispose();
         }
 
         public bool ValidaMail(string email, int tooltipX, int tooltipY){
@@ -338,7 +343,7 @@ namespace EnviaEmail
             else
             {
                 //Envia uma dica de erro para o usuário
-                ToolTip dicas = new ToolTip();
+                ToolTip dicas = new ToolTip(components);
                 // The x and y values are in this form's client coordinates; each caller passes a
                 // point near its own field.
                 dicas.IsBalloon = true;
@@ -547,9 +552,9 @@ namespace EnviaEmail
             //Verifica se o usuário preencheu SMTP e se não estiver preenchido alerta ele
             if (tbSmtp.Text == string.Empty)
             {
-                // A new ToolTip is created per hint, and the last argument is how long the balloon
-                // stays, in milliseconds.
-                ToolTip dicas = new ToolTip();
+                // A new ToolTip is created per hint and released with the form's components, and
+                // the last argument is how long the balloon stays, in milliseconds.
+                ToolTip dicas = new ToolTip(components);
                 dicas.IsBalloon = true;
                 dicas.Show("Informe o servidor SMTP", this, 220, 10, 5000);
                 timer.Enabled = false;
@@ -558,7 +563,7 @@ namespace EnviaEmail
             {
                 if (tbUsuario.Text == string.Empty)
                 {
-                    ToolTip dicas = new ToolTip();
+                    ToolTip dicas = new ToolTip(components);
                     dicas.IsBalloon = true;
                     dicas.Show("Informe o usuário do e-mail", this, 50, 70, 3000);
                     timer.Enabled = false;
@@ -567,7 +572,7 @@ namespace EnviaEmail
                 {
                     if (tbSenha.Text == string.Empty)
                     {
-                        ToolTip dicas = new ToolTip();
+                        ToolTip dicas = new ToolTip(components);
                         dicas.IsBalloon = true;
                         dicas.Show("Informe a senha do e-mail", this, 200, 70, 3000);
                         timer.Enabled = false;
@@ -576,7 +581,7 @@ namespace EnviaEmail
                     {
                         if (tbPorta.Text == string.Empty)
                         {
-                            ToolTip dicas = new ToolTip();
+                            ToolTip dicas = new ToolTip(components);
                             dicas.IsBalloon = true;
                             dicas.Show("Informe a Porta para o envio de e-mail", this, 80, 140, 3000);
                             timer.Enabled = false;
@@ -585,7 +590,7 @@ namespace EnviaEmail
                         {
                             if (tbDe.Text == string.Empty)
                             {
-                                ToolTip dicas = new ToolTip();
+                                ToolTip dicas = new ToolTip(components);
                                 dicas.IsBalloon = true;
                                 dicas.Show("Informe o e-mail que fará o envio da mensagem", this, 80, 180, 3000);
                                 timer.Enabled = false;
@@ -594,7 +599,7 @@ namespace EnviaEmail
                             {
                                 if (tbPara.Text == string.Empty)
                                 {
-                                    ToolTip dicas = new ToolTip();
+                                    ToolTip dicas = new ToolTip(components);
                                     dicas.IsBalloon = true;
                                     dicas.Show("Informe o e-mail que receberá a mensagem (pode ser o próprio e-mail de envio)",
                                         this, 80, 220, 3000);
@@ -698,7 +703,7 @@ namespace EnviaEmail
                 // shared timer.
                 if (!Char.IsDigit(tbPorta.Text[pos]))
                 {
-                    ToolTip dicas = new ToolTip();
+                    ToolTip dicas = new ToolTip(components);
                     dicas.IsBalloon = true;
                     dicas.Show("Esta porta é inválida, favor informar um valor numérico", this, 80, 140, 4000);
                     tbPorta.Focus();
