@@ -149,9 +149,9 @@ namespace EnviaEmail
 
                         try
                         {
+                            smtpClient.Dispose();
                             // A non-numeric or out-of-range port makes this throw; the exception
                             // is shown in a message box and the typed port's pass is skipped.
-                            smtpClient.Dispose();
                             smtpClient = new SmtpClient(smtp, int.Parse(tbPorta.Text));
                         }
                         catch (Exception ex)
