@@ -214,8 +214,7 @@ namespace EnviaEmail
             int pontoFinal = 0;
             int qtdArroba = 0;
 
-            // This equals email.Length. The string round-trip does not change the value.
-            tamanhoEmail = int.Parse(email.Length.ToString());
+            tamanhoEmail = email.Length;
 
             for (int i = 0; i < tamanhoEmail; i++)
             {

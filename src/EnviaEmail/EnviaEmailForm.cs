@@ -312,9 +312,9 @@ namespace EnviaEmail
         }
 
         public bool ValidaMail(string email, int tooltipX, int tooltipY){
-            int tamanho, nome = 0, dominio = 0, passe = 0, arr = 0;
+            int tamanho, nome = 0, dominio = 0, qtdArroba = 0;
             //VERIFICA O TAMANHO DO E-MAIL RECEBIDO
-            tamanho = int.Parse(email.Length.ToString());
+            tamanho = email.Length;
             //REALIZA A TROCA DE CARACTER PARA CARACTER E COMPARA O SEU VALOR ASCII
             for (int i = 0; i < tamanho; i++)
             {
@@ -326,9 +326,9 @@ namespace EnviaEmail
                 }
                 if (email[i] == '@')
                 {
-                    // Counted separately from nome so that a second '@' anywhere fails the arr ==
-                    // 1 check.
-                    arr++;
+                    // Counted separately from nome so that a second '@' anywhere fails the
+                    // qtdArroba == 1 check.
+                    qtdArroba++;
                 }
                 if (email[i] == '.' && i > email.IndexOf('@') && i < tamanho - 2)
                 {
@@ -336,7 +336,7 @@ namespace EnviaEmail
                 }
             }
             //SE FOR 1 CARACTER @ DEPOIS PASSA NO TESTE
-            if (arr == 1 && nome > 0 && dominio > 0)
+            if (qtdArroba == 1 && nome > 0 && dominio > 0)
             {
                 return true;
             }
