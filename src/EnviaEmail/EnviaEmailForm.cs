@@ -97,8 +97,6 @@ namespace EnviaEmail
             string para = tbPara.Text;
             string assunto = "Teste de e-mail";
             string smtp = tbSmtp.Text;
-            string usuario = tbUsuario.Text;
-            string senha = tbSenha.Text;
             string porta = tbPorta.Text;
             string mensagem = "Teste de envio de mensagem";
             // Becomes true only after a success while cbConcluir is checked; from then on each
@@ -261,9 +259,7 @@ namespace EnviaEmail
                                     // login or an SSL handshake error, jumps to the catch and is
                                     // logged instead of shown.
                                     smtpClient.Send(objEmail);
-                                    string primeiraLinha = "**ENVIADO COM A SEGUINTE CONFIGURAÇÃO";
-
-                                    sw.WriteLine(primeiraLinha);
+                                    sw.WriteLine("**ENVIADO COM A SEGUINTE CONFIGURAÇÃO");
                                     sw.WriteLine(string.Format("**Porta = {0}", porta));
                                     sw.WriteLine(string.Format("**Domínio = {0}", dominio));
                                     sw.WriteLine(string.Format("**Usuário e senha = {0}", credencial));
@@ -283,8 +279,7 @@ namespace EnviaEmail
                                 // Failure blocks have no leading asterisks and end with a colon,
                                 // so they can be told apart from success blocks when reading the
                                 // log.
-                                string primeiraLinha = "NÃO ENVIADO COM A SEGUINTE CONFIGURAÇÃO:";
-                                sw.WriteLine(primeiraLinha);
+                                sw.WriteLine("NÃO ENVIADO COM A SEGUINTE CONFIGURAÇÃO:");
                                 sw.WriteLine(string.Format("Porta = {0}", porta));
                                 sw.WriteLine(string.Format("Domínio = {0}", dominio));
                                 sw.WriteLine(string.Format("Usuário e senha = {0}", credencial));
