@@ -30,8 +30,8 @@ namespace EnviaEmail
             string para = tbPara.Text;
             string assunto = "Teste de e-mail";
             string servidor = tbSmtp.Text;
-            string usuario = tbUsuario.Text;
-            string senha = tbSenha.Text;
+            string dominio;
+            string credencial;
             string porta = tbPorta.Text;
 
             //Envia mensagem texto
@@ -61,9 +61,9 @@ namespace EnviaEmail
                 // Two passes over the port: pass 0 uses 25 and logs it as "Padrão", pass 1 uses
                 // tbPorta. If int.Parse fails on pass 1, the error is shown and that pass is
                 // skipped.
-                for (int autenticacao = 0; autenticacao < 2; autenticacao++)
+                for (int passagem_porta = 0; passagem_porta < 2; passagem_porta++)
                 {
-                    if (autenticacao == 0)
+                    if (passagem_porta == 0)
                     {
                         try
                         {
@@ -93,11 +93,11 @@ namespace EnviaEmail
                     }
 
                     // Three credential forms: 0 is the Windows logon credentials, 1 is user and
-                    // password, 2 is user, password and domain. The strings put in usuario and
-                    // senha are labels for the log only and are never sent.
-                    for (int credencial = 0; credencial < 3; credencial++)
+                    // password, 2 is user, password and domain. The strings put in dominio and
+                    // credencial are labels for the log only and are never sent.
+                    for (int conf_credencial = 0; conf_credencial < 3; conf_credencial++)
                     {
-                        if (credencial == 0)
+                        if (conf_credencial == 0)
                         {
                             try
                             {
@@ -108,10 +108,10 @@ namespace EnviaEmail
                                 MessageBox.Show(ex.ToString());
                             }
 
-                            usuario = "Não informado";
-                            senha = "Não informado";
+                            dominio = "Não informado";
+                            credencial = "Não informado";
                         }
-                        else if (credencial == 1)
+                        else if (conf_credencial == 1)
                         {
                             try
                             {
@@ -121,8 +121,8 @@ namespace EnviaEmail
                             {
                                 MessageBox.Show(ex.ToString());
                             }
-                            usuario = "Não informado";
-                            senha = "Informado";
+                            dominio = "Não informado";
+                            credencial = "Informado";
                         }
                         else
                         {
@@ -134,26 +134,24 @@ namespace EnviaEmail
                             {
                                 MessageBox.Show(ex.ToString());
                             }
-                            // In this form "usuario" holds the domain text, which is what the log
-                            // prints under "Domínio".
-                            usuario = tbDominio.Text;
-                            senha = "Informado";
+                            dominio = tbDominio.Text;
+                            credencial = "Informado";
                         }
 
                         // Each credential form is tried first with SSL on and then off. The flag
                         // is set on the same client object before every Send.
                         for (int ssl = 0; ssl < 2; ssl++)
                         {
-                            string ck;
+                            string strSsl;
                             if (ssl == 0)
                             {
                                 c.EnableSsl = true;
-                                ck = "Sim";
+                                strSsl = "Sim";
                             }
                             else
                             {
                                 c.EnableSsl = false;
-                                ck = "Não";
+                                strSsl = "Não";
                             }
 
                             try
@@ -172,9 +170,9 @@ namespace EnviaEmail
 
                                     log.WriteLine("**ENVIADO COM A SEGUINTE CONFIGURAÇÃO");
                                     log.WriteLine(string.Format("**Porta = {0}", porta));
-                                    log.WriteLine(string.Format("**Domínio = {0}", usuario));
-                                    log.WriteLine(string.Format("**Usuário e senha = {0}", senha));
-                                    log.WriteLine(string.Format("**SSL = {0}", ck));
+                                    log.WriteLine(string.Format("**Domínio = {0}", dominio));
+                                    log.WriteLine(string.Format("**Usuário e senha = {0}", credencial));
+                                    log.WriteLine(string.Format("**SSL = {0}", strSsl));
                                     log.WriteLine("");
                                     log.WriteLine("");
                                     log.WriteLine("");
@@ -187,9 +185,9 @@ namespace EnviaEmail
                             {
                                 log.WriteLine("NÃO ENVIADO COM A SEGUINTE CONFIGURAÇÃO:");
                                 log.WriteLine(string.Format("Porta = {0}", porta));
-                                log.WriteLine(string.Format("Domínio = {0}", usuario));
-                                log.WriteLine(string.Format("Usuário e senha = {0}", senha));
-                                log.WriteLine(string.Format("SSL = {0}", ck));
+                                log.WriteLine(string.Format("Domínio = {0}", dominio));
+                                log.WriteLine(string.Format("Usuário e senha = {0}", credencial));
+                                log.WriteLine(string.Format("SSL = {0}", strSsl));
                                 log.WriteLine("MENSAGEM");
                                 log.WriteLine("=====================================");
                                 log.WriteLine(ex.ToString());
