@@ -59,7 +59,7 @@ namespace EnviaEmail
             this.lbVersaoValor.Size = new System.Drawing.Size(43, 13);
             this.lbVersaoValor.TabIndex = 3;
             this.lbVersaoValor.Text = "Versão:";
-            this.lbVersaoValor.Click += new System.EventHandler(this.label1_Click);
+            this.lbVersaoValor.Click += new System.EventHandler(this.lbVersaoValor_Click);
             // 
             // lbNomeValor
             // 

@@ -13,7 +13,7 @@ namespace EnviaEmail
         /// <summary>
         /// Wired to the version label's Click event; removing it breaks the designer code.
         /// </summary>
-        private void label1_Click(object sender, EventArgs e)
+        private void lbVersaoValor_Click(object sender, EventArgs e)
         {
         }
 
